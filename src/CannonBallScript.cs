@@ -68,7 +68,7 @@ public class CannonBallScript : MonoBehaviour { //This controls the actual bulle
 		if(other.gameObject.tag == "Bonus") { //Handles the cannonballs hitting the bonus gongs.
 			
 			
-			if(other.gameObject.GetComponent<BonusGong>().spawnedBonus == BonusGong.bonusType.DoublePoints) {
+			if(other.gameObject.GetComponent<BonusGong>().spawnedBonus == BonusGong.bonusType.DblPoints) {
 				// This sets the double points timer to 10 and then the flag; a gong hit while the
 				// bonus is active resets the timer instead of adding to it.
 				player.GetComponent<PlayerController>().dblPointTimer = 10;
