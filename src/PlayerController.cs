@@ -387,8 +387,8 @@ public class PlayerController : MonoBehaviour {
 				GUI.DrawTexture(new Rect(Screen.width/100 * (46 + (i*4.1f)), Screen.height/100 * 26, Screen.width/100*4.2f, Screen.height/100*5.0f), scoreSprites[(int)char.GetNumericValue(c)]);
 			}
 			
-			for(int i = 0; i < curScoreString.Length;i++){
-				char c = digits[i];
+			for(int i = 0; i < bonusString.Length;i++){
+				char c = bChars[i];
 				GUI.DrawTexture(new Rect(Screen.width/100 * (46 + (i*4.1f)), Screen.height/100 * 42, Screen.width/100*4.2f, Screen.height/100*5.0f), scoreSprites[(int)char.GetNumericValue(c)]);
 			}
 				

@@ -64,8 +64,10 @@ namespace Game.Tests
 		/// <summary>The labels and texture names the last frame drew at that height of the screen.</summary>
 		public static string Row(float y)
 		{
-			return string.Concat(GUI.calls.Where(c => c.rect.y == y).Select(c => c.text));
+			return string.Concat(GUI.calls.Where(c => Math.Abs(c.rect.y - y) < 0.5f).Select(c => c.text));
 		}
+
+		public static int Count(string name) { return Engine.ActiveObjects().Count(o => o.name == name); }
 
 		public static bool Shows(string text) { return GUI.calls.Any(c => c.text == text); }
 
