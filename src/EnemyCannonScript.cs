@@ -24,7 +24,6 @@ public class EnemyCannonScript : MonoBehaviour {
 	      reloadTimer = reloadTime;
 	      GameObject player = GameObject.FindWithTag("Player");
 	      GameObject shot = Instantiate(ball, transform.position, transform.rotation) as GameObject;
-	      shot.tag = "eCannonBall";
 	      shot.GetComponent<CannonBallScript>().canHit = true;
 	      shot.GetComponent<CannonBallScript>().power = power;
 	      shot.GetComponent<Rigidbody>().velocity = (player.transform.position - transform.position).normalized * shotSpeed;

@@ -39,7 +39,6 @@ namespace UnityEngine
 		public void SetVertexCount(int count) { System.Array.Resize(ref positions, count); }
 
 		public void SetPosition(int index, Vector3 position) { positions[index] = position; }
-		public Vector3 GetPosition(int index) { return positions[index]; }
 	}
 
 	/// <summary>A plain orthographic projection about the camera's world position and rotation, a tenth of the screen's height a unit.</summary>
@@ -79,13 +78,11 @@ namespace UnityEngine
 		{
 			gameObject = other;
 			rigidbody = other.GetComponent<Rigidbody>();
-			collider = other.GetComponent<Collider>();
 		}
 
 		public GameObject gameObject { get; }
 		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get; }
-		public Collider collider { get; }
 	}
 
 	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
