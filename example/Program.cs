@@ -25,7 +25,7 @@ public static class Program
 			}
 			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException)
 			{
-				Console.WriteLine("bad command: " + line);
+				Console.WriteLine("bad command: " + line + " (" + e.Message + ")");
 			}
 		}
 	}
