@@ -92,12 +92,11 @@ namespace UnityEngine
 		public Vector3 velocity;
 		public bool useGravity = true;
 		public RigidbodyConstraints constraints;
-		public float mass = 1;
 
 		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
-		/// <summary>A force over one physics step.</summary>
-		public void AddForce(Vector3 force) { velocity += force / mass * Time.fixedDeltaTime; }
+		/// <summary>A force over one physics step, on a body of unit mass.</summary>
+		public void AddForce(Vector3 force) { velocity += force * Time.fixedDeltaTime; }
 
 		/// <summary>Away from the point, fading to none at the radius.</summary>
 		public void AddExplosionForce(float force, Vector3 position, float radius)
