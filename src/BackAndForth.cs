@@ -11,11 +11,11 @@ public class BackAndForth : MonoBehaviour
     }
 
     /// <summary>
-    /// X runs between 0 and motionAmount; Time.time / 2 halves the speed, so motionAmount 3 takes 6
+    /// X runs between its start and motionAmount beyond it; Time.time / 2 halves the speed, so motionAmount 3 takes 6
     /// seconds each way.
     /// </summary>
     void Update()
     {
-        transform.position = new Vector3(Mathf.PingPong(Time.time / 2f, motionAmount), transform.position.y, transform.position.z);
+        transform.position = new Vector3(startPosX + Mathf.PingPong(Time.time / 2f, motionAmount), transform.position.y, transform.position.z);
     }
 }

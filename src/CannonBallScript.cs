@@ -50,9 +50,8 @@ public class CannonBallScript : MonoBehaviour { //This controls the actual bulle
 			// line throws.
 			other.transform.GetComponent<EnemyShipScript>().hitPoints -= power; //Deal out damage
 			
-			// OnDeath is called on every hit that leaves hitPoints at or below 0, so another ball
-			// hitting the same ship before it is removed calls it again.
-			if(other.transform.GetComponent<EnemyShipScript>().hitPoints <= 0) {
+			// OnDeath is called once, on the hit that leaves hitPoints at or below 0.
+			if(other.transform.GetComponent<EnemyShipScript>().hitPoints <= 0 && !other.transform.GetComponent<EnemyShipScript>().dead) {
 				other.transform.GetComponent<EnemyShipScript>().OnDeath(); //If their hitpoints are below zero, they die
 			}
 			

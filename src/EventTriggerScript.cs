@@ -52,9 +52,7 @@ public class EventTriggerScript : MonoBehaviour { //Event Handler
 			
 		}
 		
-		// This does not check that the collider is the player; any other collider without a
-		// PlayerController throws here.
-		if(end)
+		if(other.transform.tag == "Player" && end)
 			other.transform.GetComponent<PlayerController>().currentState = PlayerController.gameState.Complete; //Makes the player Show the complete screen
 		
 		

@@ -638,6 +638,7 @@ public class MenuAndProfile : MonoBehaviour
 				{
 					
 					currentState = menuState.Inventory;
+					currentStoreState = storeState.Front;
 				}
 
 			GUI.DrawTexture(new Rect((horizontal*42),(vertical*2),horizontal*8,vertical*8),backButton);

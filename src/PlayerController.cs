@@ -223,7 +223,7 @@ public class PlayerController : MonoBehaviour {
 				// Still readable here because the destroyed object lingers until the frame ends.
 				Vector3 cHitSpot = hit.collider.transform.position;
 				Object j = Instantiate(knockDownEffect, cHitSpot,this.transform.rotation);
-				score = score + 5;
+				score = score + (doublePoints ? 10 : 5);
 				gold++;
 				}	
 			}

@@ -74,7 +74,7 @@ public class TowerScript : MonoBehaviour {
 	   {
 	      Debug.Log("Derp");
 		  hitPoints = hitPoints - other.transform.GetComponent<CannonBallScript>().power;
-		  if(hitPoints <= 0)
+		  if(hitPoints <= 0 && !dObj)
 		  {
 		     // The payout for a tower is fixed at 100 score and 5 gold.
 		     GameObject player = GameObject.FindWithTag("Player");

@@ -20,7 +20,7 @@ public class ZSet : MonoBehaviour {
 	private void SetDirection()
 	{
 		if(transform.position.x >= 0){
-			transform.localScale = (new Vector2(transform.localScale.x, transform.localScale.y));
+			transform.localScale = (new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z));
 			
 		}
 	}

@@ -72,7 +72,12 @@ namespace Game.Tests
 			Play.Frames(1);
 			Assert.Equal("50", Play.Row(37.8f));
 			Assert.Equal("10", Play.Row(39));
-			Play.Frames(358);
+			Play.Frames(149);
+			Play.Fire();
+			Play.Collide("CannonBall(Clone)", "EnemyShip");
+			Assert.Equal(50f, Play.Player.score);
+			Assert.Equal(10f, Play.Player.gold);
+			Play.Frames(203);
 			Assert.NotNull(Play.Named("EnemyShip"));
 			Play.Frames(1);
 			Assert.Null(Play.Named("EnemyShip"));
@@ -141,6 +146,13 @@ namespace Game.Tests
 			Assert.Equal(1f, pc.gold);
 			Assert.Equal(0, Play.Count("EnemyBall(Clone)"));
 			Assert.Equal(1, Play.Count("Splash(Clone)"));
+			Play.Fire();
+			Play.Collide("CannonBall(Clone)", "Gong");
+			Play.Frames(174);
+			seen = Camera.main.WorldToScreenPoint(Play.Named("EnemyBall(Clone)").transform.position);
+			Play.Touch(TouchPhase.Began, seen.x, seen.y);
+			Assert.Equal(15f, pc.score);
+			Assert.Equal(2f, pc.gold);
 
 			Play.Frames(180);
 			Play.Trigger("EnemyBall(Clone)", "Player");
@@ -227,7 +239,12 @@ namespace Game.Tests
 			Assert.True(tower.aliveObject.activeSelf);
 			Play.Frames(1);
 			Assert.True(tower.deadObject.activeSelf && !tower.aliveObject.activeSelf);
-			Play.Frames(172);
+			Play.Frames(144);
+			Play.Fire();
+			Play.Collide("CannonBall(Clone)", "Tower");
+			Assert.Equal(100f, Play.Player.score);
+			Assert.Equal(5f, Play.Player.gold);
+			Play.Frames(22);
 			Assert.NotNull(Play.Named("Tower"));
 			Play.Frames(1);
 			Assert.Null(Play.Named("Tower"));

@@ -66,13 +66,17 @@ namespace Game.Tests
 			Play.Click(550, 320);
 			Play.Click(550, 150);
 			Play.Click(280, 260);
-			Play.Click(350, 400);
-			Assert.Equal("cBlue", PlayerPrefs.GetString("SelCannonSkin"));
 			Play.Click(900, 60);
 			Play.Click(550, 240);
+			Assert.False(Play.Shows("Yup"));
 			Play.Click(280, 260);
 			Play.Click(350, 400);
 			Assert.Equal("pGreen", PlayerPrefs.GetString("SelParrotSkin"));
+			Play.Click(900, 60);
+			Play.Click(550, 150);
+			Play.Click(280, 260);
+			Play.Click(350, 400);
+			Assert.Equal("cBlue", PlayerPrefs.GetString("SelCannonSkin"));
 		}
 
 		[Fact]

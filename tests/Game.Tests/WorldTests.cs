@@ -70,7 +70,7 @@ namespace Game.Tests
 			Assert.InRange(buoy.position.x, 0f, 3f);
 			Assert.NotEqual(x, buoy.position.x);
 			Assert.Equal(3, Play.Script<SpriteRenderer>("Flag").sortingOrder);
-			Assert.Equal(1f, Play.Named("Flag").transform.localScale.x);
+			Assert.Equal(new Vector3(-1, 1, 1), Play.Named("Flag").transform.localScale);
 
 			Play.Fire();
 			Play.Frames(29);
