@@ -11,8 +11,8 @@ public class BackAndForth : MonoBehaviour
     }
 
     /// <summary>
-    /// X runs between its start and motionAmount beyond it; Time.time / 2 halves the speed, so motionAmount 3 takes 6
-    /// seconds each way.
+    /// X runs from its start to motionAmount beyond it; Time.time / 2 halves the speed, so
+    /// motionAmount 3 takes 6 seconds each way.
     /// </summary>
     void Update()
     {

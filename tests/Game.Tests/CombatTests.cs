@@ -56,14 +56,12 @@ namespace Game.Tests
 			EnemyShipScript ship = Play.Script<EnemyShipScript>("EnemyShip");
 			for (int shot = 0; shot < 2; shot++)
 			{
-				Play.Fire();
-				Play.Collide("CannonBall(Clone)", "EnemyShip");
+				Play.Shoot("EnemyShip");
 				Play.Frames(150);
 			}
 			Assert.Equal(10f, ship.hitPoints);
 			Assert.True(ship.smoke.activeSelf);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "EnemyShip");
+			Play.Shoot("EnemyShip");
 			Assert.Equal(50f, Play.Player.score);
 			Assert.Equal(10f, Play.Player.gold);
 			Assert.True(ship.deadModel.activeSelf && !ship.liveModel.activeSelf && !ship.smoke.activeSelf);
@@ -73,8 +71,7 @@ namespace Game.Tests
 			Assert.Equal("50", Play.Row(37.8f));
 			Assert.Equal("10", Play.Row(39));
 			Play.Frames(149);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "EnemyShip");
+			Play.Shoot("EnemyShip");
 			Assert.Equal(50f, Play.Player.score);
 			Assert.Equal(10f, Play.Player.gold);
 			Play.Frames(203);
@@ -100,25 +97,21 @@ namespace Game.Tests
 		{
 			Play.Load("Arcade");
 			PlayerController pc = Play.Player;
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "Gong");
+			Play.Shoot("Gong");
 			Assert.True(pc.doublePoints);
 			Assert.Null(Play.Named("Gong"));
 			Play.Frames(1);
 			Assert.True(Play.Shows("dblpntsHUD"));
 			Play.Script<EnemyShipScript>("EnemyShip").hitPoints = 10;
 			Play.Frames(150);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "EnemyShip");
+			Play.Shoot("EnemyShip");
 			Assert.Equal(100f, pc.score);
 			Play.Frames(150);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "GoldGong");
+			Play.Shoot("GoldGong");
 			Assert.Equal(30f, pc.gold);
 			Play.Trigger("Ram", "Player");
 			Play.Frames(150);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "HealthGong");
+			Play.Shoot("HealthGong");
 			Assert.Equal(100, pc.currentHP);
 			Assert.True(pc.doublePoints);
 			Play.Frames(150);
@@ -146,8 +139,7 @@ namespace Game.Tests
 			Assert.Equal(1f, pc.gold);
 			Assert.Equal(0, Play.Count("EnemyBall(Clone)"));
 			Assert.Equal(1, Play.Count("Splash(Clone)"));
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "Gong");
+			Play.Shoot("Gong");
 			Play.Frames(174);
 			seen = Camera.main.WorldToScreenPoint(Play.Named("EnemyBall(Clone)").transform.position);
 			Play.Touch(TouchPhase.Began, seen.x, seen.y);
@@ -227,12 +219,10 @@ namespace Game.Tests
 			Assert.True(tower.tCannon.activeSelf && tower.tCannon.GetComponent<EnemyCannonScript>().isActive);
 			Play.Leave("Tower", "Player");
 			Assert.False(tower.tCannon.activeSelf || tower.tCannon.GetComponent<EnemyCannonScript>().isActive);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "Tower");
+			Play.Shoot("Tower");
 			Assert.Equal(10f, tower.hitPoints);
 			Play.Frames(150);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "Tower");
+			Play.Shoot("Tower");
 			Assert.Equal(100f, Play.Player.score);
 			Assert.Equal(5f, Play.Player.gold);
 			Play.Frames(5);
@@ -240,8 +230,7 @@ namespace Game.Tests
 			Play.Frames(1);
 			Assert.True(tower.deadObject.activeSelf && !tower.aliveObject.activeSelf);
 			Play.Frames(144);
-			Play.Fire();
-			Play.Collide("CannonBall(Clone)", "Tower");
+			Play.Shoot("Tower");
 			Assert.Equal(100f, Play.Player.score);
 			Assert.Equal(5f, Play.Player.gold);
 			Play.Frames(22);

@@ -57,6 +57,13 @@ namespace Game.Tests
 			Touch(TouchPhase.Ended, 500, 90);
 		}
 
+		/// <summary>A shot fired and hitting the target.</summary>
+		public static void Shoot(string target)
+		{
+			Fire();
+			Collide("CannonBall(Clone)", target);
+		}
+
 		public static void Trigger(string a, string b) { Engine.Trigger(Named(a), Named(b)); }
 		public static void Leave(string a, string b) { Engine.Leave(Named(a), Named(b)); }
 		public static void Collide(string a, string b) { Engine.Collide(Named(a), Named(b)); }
