@@ -140,7 +140,7 @@ public class CannonBase : MonoBehaviour { //This script adjusts the wheel's cann
 				
 				if(isAiming) { //Aiming
 					
-					Vector3 screenPos = (Vector3)t.position;
+					Vector3 screenPos = t.position;
 					
 					float aimAngle;
 					

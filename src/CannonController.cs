@@ -187,7 +187,7 @@ public class CannonController : MonoBehaviour { //Controls the cannon - visuals 
 						
 							basePos = thisCam.WorldToScreenPoint(transform.parent.transform.position); //What is our base position
 							
-							Vector3 screenPos = (Vector3)t.position; //Finger Screen Position on screen
+							Vector3 screenPos = t.position; //Finger Screen Position on screen
 							
 							// The vertical aim range is one screen height centred on the cannon,
 							// split into 100 steps.
@@ -258,7 +258,7 @@ public class CannonController : MonoBehaviour { //Controls the cannon - visuals 
 						
 						// The ship's forward speed is added so the ball keeps pace with the moving
 						// ship.
-						clone.GetComponent<Rigidbody>().velocity = -transform.forward * shotSpeed + ((Vector3)player.GetComponent<PlayerController>().wheelCam.transform.forward * player.GetComponent<PlayerController>().speed); //This moves the cannon in the right direction
+						clone.GetComponent<Rigidbody>().velocity = -transform.forward * shotSpeed + (player.GetComponent<PlayerController>().wheelCam.transform.forward * player.GetComponent<PlayerController>().speed); //This moves the cannon in the right direction
 						
 						Object smok = Instantiate(smoke, shotSpawn, tracer.rotation); //this is the little smoke explosion right on the cannon.
 						
@@ -312,7 +312,7 @@ public class CannonController : MonoBehaviour { //Controls the cannon - visuals 
 		for(int i = 0; i < traceSegments; i++) { //For all our trace segments
 			// This uses the same launch velocity as the real shot, so the trace matches where the
 			// ball flies.
-			Vector3 screenPoint = GetTrajectoryPoint(transform.position, -transform.forward * shotSpeed + ((Vector3)player.GetComponent<PlayerController>().wheelCam.transform.forward * player.GetComponent<PlayerController>().speed), i, Physics.gravity); //Get us a point in our loop
+			Vector3 screenPoint = GetTrajectoryPoint(transform.position, -transform.forward * shotSpeed + (player.GetComponent<PlayerController>().wheelCam.transform.forward * player.GetComponent<PlayerController>().speed), i, Physics.gravity); //Get us a point in our loop
 			
 			predictionLine.SetPosition(i,screenPoint); //Set a position in our line render
 			
