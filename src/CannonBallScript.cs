@@ -55,7 +55,7 @@ public class CannonBallScript : MonoBehaviour { //This controls the actual bulle
 				other.transform.GetComponent<EnemyShipScript>().OnDeath(); //If their hitpoints are below zero, they die
 			}
 			
-			Object boomer = Instantiate(boom, transform.position,transform.rotation); //make the explosion happen
+			Instantiate(boom, transform.position,transform.rotation); //make the explosion happen
 			
 			Destroy(gameObject); //Destroy the cannonball after its colided with the enemy ship.
 			

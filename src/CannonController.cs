@@ -260,7 +260,7 @@ public class CannonController : MonoBehaviour { //Controls the cannon - visuals 
 						// ship.
 						clone.GetComponent<Rigidbody>().velocity = -transform.forward * shotSpeed + (player.GetComponent<PlayerController>().wheelCam.transform.forward * player.GetComponent<PlayerController>().speed); //This moves the cannon in the right direction
 						
-						Object smok = Instantiate(smoke, shotSpawn, tracer.rotation); //this is the little smoke explosion right on the cannon.
+						Instantiate(smoke, shotSpawn, tracer.rotation); //this is the little smoke explosion right on the cannon.
 						
 						isSelected = false; //We are no longer selected
 						shotTimer = 0; //Resets the shot timer

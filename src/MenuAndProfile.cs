@@ -296,7 +296,6 @@ public class MenuAndProfile : MonoBehaviour
 					case storeState.Front:
 
 					//draw our buttons from the cannon skin dictionary in a grid up to and including 15 possible buttons
-					int rows = CannonSkinsLocked.Count / 5;
 						// The skins are drawn in rows of five. Indices 0 to 4 go at vertical*20, 5
 						// to 9 at vertical*30 and 10 or more at vertical*40. The x position is
 						// horizontal*(8*column + 5), so i = 7 is column 2 at 21 units.
@@ -492,7 +491,6 @@ public class MenuAndProfile : MonoBehaviour
 					case storeState.Front:
 
 					//draw our buttons from the parrot skin dictionary up to and including 15 possible buttons
-					int rows = ParrotSkinsLocked.Count / 5;
 						for(int i = 0; i < ParrotSkinsLocked.Count; i++)
 						{
 							if(i <= 4)
@@ -651,7 +649,6 @@ public class MenuAndProfile : MonoBehaviour
 					//First state - see what we have and what we can equip. 
 					case storeState.Front:
 
-					int rows = CannonSkinsUnlocked.Count / 5;
 					Debug.Log(CannonSkinsUnlocked.Count);
 					//draw our buttons from the cannon skin list up to and including 15 possible buttons
 						for(int i = 0; i < CannonSkinsUnlocked.Count; i++)
@@ -733,7 +730,6 @@ public class MenuAndProfile : MonoBehaviour
 					//First state - see what we have and what we can equip. 
 					case storeState.Front:
 
-					int rows = ParrotSkinsUnlocked.Count / 5;
 					//draw our buttons from the parrot skin list up to and including 15 possible buttons
 
 						for(int i = 0; i < ParrotSkinsUnlocked.Count; i++)
@@ -1066,7 +1062,6 @@ public class MenuAndProfile : MonoBehaviour
 	/// </summary>
 	void UpdateAccountGoldCount(float subtraction)
 	{
-		float currentAccountGold = PlayerPrefs.GetFloat("ProfileGold");
 		float newGoldAmount = Gold - subtraction;
 		PlayerPrefs.SetFloat("ProfileGold", newGoldAmount);
 		Gold = PlayerPrefs.GetFloat("ProfileGold");

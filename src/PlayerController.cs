@@ -222,7 +222,7 @@ public class PlayerController : MonoBehaviour {
 				Destroy(hit.collider.gameObject);
 				// Still readable here because the destroyed object lingers until the frame ends.
 				Vector3 cHitSpot = hit.collider.transform.position;
-				Object j = Instantiate(knockDownEffect, cHitSpot,this.transform.rotation);
+				Instantiate(knockDownEffect, cHitSpot,this.transform.rotation);
 				score = score + (doublePoints ? 10 : 5);
 				gold++;
 				}	
@@ -580,10 +580,8 @@ public class PlayerController : MonoBehaviour {
 		public static void Share(int score, int gold)
 		{
 		    string language = "en";
-		    int iScore = score;
-		    int iGold = gold;
-		    string sScore = iScore.ToString();
-		    string sGold = iGold.ToString();
+		    string sScore = score.ToString();
+		    string sGold = gold.ToString();
 		    string message = "I just hit a score of " + sScore + "\n with a total haul of " + sGold + " gold! \n Can you beat that? Try War At Sea! https://play.google.com/store/apps/details?id=com.SelteZo.WarAtSea&hl=en";
 		    // EscapeURL encodes the message, including its line breaks, and the language for the
 		    // tweet intent query string.
