@@ -180,11 +180,11 @@ public class MenuAndProfile : MonoBehaviour
 			for(int i = 0; i < goldDigits.Length; i++)
 			{
 				
-				char s = goldDigits[i];
+				char digit = goldDigits[i];
 				// Each character of the gold string is used as an index into priceSprites.
 				// char.GetNumericValue turns '0' to '9' into 0 to 9, so priceSprites must hold at
 				// least ten sprites ordered by digit, and every character must be a digit.
-				GUI.DrawTexture(new Rect((horizontal *(2*i)) + horizontal*4f,(vertical*5),horizontal*2,vertical*2),priceSprites[(int)char.GetNumericValue(s)]);
+				GUI.DrawTexture(new Rect((horizontal *(2*i)) + horizontal*4f,(vertical*5),horizontal*2,vertical*2),priceSprites[(int)char.GetNumericValue(digit)]);
 			}
 		
 		}
@@ -314,8 +314,8 @@ public class MenuAndProfile : MonoBehaviour
 								if(GUI.Button(new Rect(horizontal*(8*i) + horizontal*5,vertical*20,horizontal*5,vertical*8), skinSelectButtonTexture))
 								{
 									
-									string s = CannonSkinsLocked[i] + "Cost";
-									selectedCannonSkinPrice = purchaseCost[s];
+									string selectedCostKey = CannonSkinsLocked[i] + "Cost";
+									selectedCannonSkinPrice = purchaseCost[selectedCostKey];
 									
 									highlightedCannonSkin = CannonSkinsLocked[i];
 
@@ -332,21 +332,21 @@ public class MenuAndProfile : MonoBehaviour
 			
 								}
 								GUI.DrawTexture(new Rect((horizontal*(8*i)) + horizontal*5,vertical*20,horizontal*5,vertical*8), sButtonOverlay);
-								string l = CannonSkinsLocked[i] + "Cost";
-								displayPrice = purchaseCost[l];
-								string t = displayPrice.ToString();
+								string displayCostKey = CannonSkinsLocked[i] + "Cost";
+								displayPrice = purchaseCost[displayCostKey];
+								string priceText = displayPrice.ToString();
 								// The loop runs once per character of the price string.
 								// priceDigits holds the same characters on every pass, and like
 								// the gold display each one must be a digit.
-								for(int j = 0; j < t.Length; j++)
+								for(int j = 0; j < priceText.Length; j++)
 								{
 									displayPriceString = displayPrice.ToString();
 									priceDigits = displayPriceString.ToCharArray();
-									char s = priceDigits[j];
+									char digit = priceDigits[j];
 									// Each price digit is offset from its button by column*8 + 7 +
 									// j*0.8 units. For example, i = 1 and j = 2 gives 16.6 units
 									// from the left.
-									GUI.DrawTexture(new Rect((horizontal*(8*i)) + (((horizontal*7) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1),priceSprites[(int)char.GetNumericValue(s)]);
+									GUI.DrawTexture(new Rect((horizontal*(8*i)) + (((horizontal*7) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1),priceSprites[(int)char.GetNumericValue(digit)]);
 								}
 							}
 
@@ -358,8 +358,8 @@ public class MenuAndProfile : MonoBehaviour
 								{
 									
 									highlightedCannonSkin = CannonSkinsLocked[i];
-									string s = CannonSkinsLocked[i] + "Cost";
-									selectedCannonSkinPrice = purchaseCost[s];
+									string selectedCostKey = CannonSkinsLocked[i] + "Cost";
+									selectedCannonSkinPrice = purchaseCost[selectedCostKey];
 									if(Gold >= selectedCannonSkinPrice)
 									{
 										currentStoreState = storeState.Confirm;
@@ -371,19 +371,19 @@ public class MenuAndProfile : MonoBehaviour
 			
 								}
 								GUI.DrawTexture(new Rect((horizontal*(8*(i-5))) + horizontal*5,vertical*30,horizontal*5,vertical*8), sButtonOverlay);
-								string l = CannonSkinsLocked[i] + "Cost";
-								displayPrice = purchaseCost[l];
-								string t = displayPrice.ToString();
-								for(int j = 0; j < t.Length; j++)
+								string displayCostKey = CannonSkinsLocked[i] + "Cost";
+								displayPrice = purchaseCost[displayCostKey];
+								string priceText = displayPrice.ToString();
+								for(int j = 0; j < priceText.Length; j++)
 								{
 									displayPriceString = displayPrice.ToString();
 									priceDigits = displayPriceString.ToCharArray();
-									char s = priceDigits[j];
+									char digit = priceDigits[j];
 									GUI.DrawTexture(new Rect
 									                (
 									 				(horizontal*(7.9f*(i-5))) + (((horizontal*7) + ((horizontal*j)*.8f))),
 									 				vertical*30.4f,horizontal*1,vertical*1.2f),
-									                priceSprites[(int)char.GetNumericValue(s)]
+									                priceSprites[(int)char.GetNumericValue(digit)]
 									                );
 								}
 							}
@@ -395,8 +395,8 @@ public class MenuAndProfile : MonoBehaviour
 								{
 									Debug.Log(CannonSkinsLocked[i]);
 									highlightedCannonSkin = CannonSkinsLocked[i];
-									string s = CannonSkinsLocked[i] + "Cost";
-									selectedCannonSkinPrice = purchaseCost[s];
+									string selectedCostKey = CannonSkinsLocked[i] + "Cost";
+									selectedCannonSkinPrice = purchaseCost[selectedCostKey];
 									if(Gold >= selectedCannonSkinPrice)
 									{
 										currentStoreState = storeState.Confirm;
@@ -407,21 +407,21 @@ public class MenuAndProfile : MonoBehaviour
 									}
 								}
 								GUI.DrawTexture(new Rect((horizontal*(8*(i-10))) + horizontal*5,vertical*40,horizontal*5,vertical*8), sButtonOverlay);
-								string l = CannonSkinsLocked[i] + "Cost";
-								displayPrice = purchaseCost[l];
-								string t = displayPrice.ToString();
-								for(int j = 0; j < t.Length; j++)
+								string displayCostKey = CannonSkinsLocked[i] + "Cost";
+								displayPrice = purchaseCost[displayCostKey];
+								string priceText = displayPrice.ToString();
+								for(int j = 0; j < priceText.Length; j++)
 								{
 									displayPriceString = displayPrice.ToString();
 									priceDigits = displayPriceString.ToCharArray();
-									char s = priceDigits[j];
+									char digit = priceDigits[j];
 									GUI.DrawTexture(new Rect(
 									                		(horizontal*(7.9f*(i-10))) + (((horizontal*7) + ((horizontal*j)*.8f))),
 									                		vertical*40.4f,
 									                		horizontal*.8f,
 									                		vertical*1.2f
 									                	),
-									                		priceSprites[(int)char.GetNumericValue(s)]
+									                		priceSprites[(int)char.GetNumericValue(digit)]
 									                	);
 								}
 
@@ -501,8 +501,8 @@ public class MenuAndProfile : MonoBehaviour
 								{
 									Debug.Log(ParrotSkinsLocked[i]);
 									
-									string s = ParrotSkinsLocked[i] + "Cost";
-									selectedParrotSkinPrice = purchaseCost[s];
+									string selectedCostKey = ParrotSkinsLocked[i] + "Cost";
+									selectedParrotSkinPrice = purchaseCost[selectedCostKey];
 									highlightedParrotSkin = ParrotSkinsLocked[i];
 									
 									
@@ -517,15 +517,15 @@ public class MenuAndProfile : MonoBehaviour
 			
 								}
 								GUI.DrawTexture(new Rect((horizontal*(8*i)) + horizontal*5,vertical*20,horizontal*5,vertical*8), sButtonOverlay);
-								string l = ParrotSkinsLocked[i] + "Cost";
-								displayPrice = purchaseCost[l];
-								string t = displayPrice.ToString();
-								for(int j = 0; j < t.Length; j++)
+								string displayCostKey = ParrotSkinsLocked[i] + "Cost";
+								displayPrice = purchaseCost[displayCostKey];
+								string priceText = displayPrice.ToString();
+								for(int j = 0; j < priceText.Length; j++)
 								{
 									displayPriceString = displayPrice.ToString();
 									priceDigits = displayPriceString.ToCharArray();
-									char s = priceDigits[j];
-									GUI.DrawTexture(new Rect((horizontal*(8*i)) + (((horizontal*6.5f) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1.2f),priceSprites[(int)char.GetNumericValue(s)]);
+									char digit = priceDigits[j];
+									GUI.DrawTexture(new Rect((horizontal*(8*i)) + (((horizontal*6.5f) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1.2f),priceSprites[(int)char.GetNumericValue(digit)]);
 								}
 							}
 							if(i >= 5 && i <= 9)
@@ -536,8 +536,8 @@ public class MenuAndProfile : MonoBehaviour
 								{
 									Debug.Log(ParrotSkinsLocked[i]);
 									
-									string s = ParrotSkinsLocked[i] + "Cost";
-									selectedParrotSkinPrice = purchaseCost[s];
+									string selectedCostKey = ParrotSkinsLocked[i] + "Cost";
+									selectedParrotSkinPrice = purchaseCost[selectedCostKey];
 									highlightedParrotSkin = ParrotSkinsLocked[i];
 									
 									
@@ -552,15 +552,15 @@ public class MenuAndProfile : MonoBehaviour
 			
 								}
 								GUI.DrawTexture(new Rect((horizontal*(8*(i-5))) + horizontal*5,vertical*20,horizontal*5,vertical*8), sButtonOverlay);
-								string l = ParrotSkinsLocked[i] + "Cost";
-								displayPrice = purchaseCost[l];
-								string t = displayPrice.ToString();
-								for(int j = 0; j < t.Length; j++)
+								string displayCostKey = ParrotSkinsLocked[i] + "Cost";
+								displayPrice = purchaseCost[displayCostKey];
+								string priceText = displayPrice.ToString();
+								for(int j = 0; j < priceText.Length; j++)
 								{
 									displayPriceString = displayPrice.ToString();
 									priceDigits = displayPriceString.ToCharArray();
-									char s = priceDigits[j];
-									GUI.DrawTexture(new Rect((horizontal*(8*(i-5))) + (((horizontal*7) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1),priceSprites[(int)char.GetNumericValue(s)]);
+									char digit = priceDigits[j];
+									GUI.DrawTexture(new Rect((horizontal*(8*(i-5))) + (((horizontal*7) + ((horizontal*j)*.8f))),vertical*20.4f,horizontal*1,vertical*1),priceSprites[(int)char.GetNumericValue(digit)]);
 								}
 							}
 						}
@@ -1039,20 +1039,20 @@ public class MenuAndProfile : MonoBehaviour
 	/// <summary>
 	/// The value 1 marks the skin as owned. CheckBools treats any non-zero value as unlocked.
 	/// </summary>
-	void SaveUnlock(string s)
+	void SaveUnlock(string skin)
 	{
-		PlayerPrefs.SetInt(s, 1);
+		PlayerPrefs.SetInt(skin, 1);
 	}
 
-	void SaveCannonSelection(string t)
+	void SaveCannonSelection(string skin)
 	{
 		// Start reads this key back when the game launches.
-		PlayerPrefs.SetString("SelCannonSkin", t);
+		PlayerPrefs.SetString("SelCannonSkin", skin);
 	}
 
-	void SaveParrotSelection(string u)
+	void SaveParrotSelection(string skin)
 	{
-		PlayerPrefs.SetString("SelParrotSkin", u);
+		PlayerPrefs.SetString("SelParrotSkin", skin);
 	}
 
 	/// <summary>
