@@ -15,7 +15,7 @@ public class CannonBase : MonoBehaviour { //This script adjusts the wheel's cann
 	public float selectTimer; //How long currently selected
 	
 	private float regionArea; //How wide our tap area
-	private float regionAngles; //How many degrees to each screen pixel
+	private float pixelsPerDegree; //How many screen pixels to each degree
 	private float regionLeft;
 	private float regionRight;
 	private float selectRegionLeft;
@@ -58,9 +58,8 @@ public class CannonBase : MonoBehaviour { //This script adjusts the wheel's cann
 		selectRegionRight = basePos.x + Screen.width / 8;
 		
 		regionArea = regionRight - regionLeft;
-		// regionAngles is pixels per degree, despite its comment: 500px / 180 is about 2.78 px per
-		// degree.
-		regionAngles = regionArea / 180;
+		// In the same example, 500px / 180 is about 2.78 px per degree.
+		pixelsPerDegree = regionArea / 180;
 		
 		isSelected = false;
 		isAiming = false;
@@ -149,11 +148,11 @@ public class CannonBase : MonoBehaviour { //This script adjusts the wheel's cann
 						// Left and right cannons use different offsets because they sit on
 						// opposite sides of the screen; the result is then clamped to plus or
 						// minus 45 degrees.
-						aimAngle = (basePos.x - t.position.x - (regionLeft / regionAngles)) * 0.25f;
+						aimAngle = (basePos.x - t.position.x - (regionLeft / pixelsPerDegree)) * 0.25f;
 					
 					} else {
 						
-						aimAngle = ((basePos.x - t.position.x - ((regionLeft - Screen.width/2) / regionAngles)) / 4);
+						aimAngle = ((basePos.x - t.position.x - ((regionLeft - Screen.width/2) / pixelsPerDegree)) / 4);
 						
 					}
 					
