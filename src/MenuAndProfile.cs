@@ -152,7 +152,7 @@ public class MenuAndProfile : MonoBehaviour
 
 
 
-		CheckBools();
+		LoadSkinUnlocks();
 	}
 
 
@@ -444,8 +444,8 @@ public class MenuAndProfile : MonoBehaviour
 							UpdateAccountGoldCount(selectedCannonSkinPrice);
 							CannonSkinsLocked.Remove(highlightedCannonSkin);
 							Debug.Log(Gold);
-							// Writes 1 under the skin id. CheckBools reads this back as unlocked
-							// on the next Start.
+							// Writes 1 under the skin id. LoadSkinUnlocks reads this back as
+							// unlocked on the next Start.
 							SaveUnlock(highlightedCannonSkin);
 							currentStoreState = storeState.Front;
 					}
@@ -858,7 +858,7 @@ public class MenuAndProfile : MonoBehaviour
 	/// inventory grids. This runs after "cNorm" and "pNorm" are added, so they always come first in
 	/// the unlocked lists.
 	/// </summary>
-	void CheckBools()	//use this to set default state of all bools from player prefs
+	void LoadSkinUnlocks()	//use this to set default state of all skin unlocks from player prefs
 	{
 		if(PlayerPrefs.GetInt("cBlue") == 0)
 					{
@@ -1037,7 +1037,7 @@ public class MenuAndProfile : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The value 1 marks the skin as owned. CheckBools treats any non-zero value as unlocked.
+	/// The value 1 marks the skin as owned. LoadSkinUnlocks treats any non-zero value as unlocked.
 	/// </summary>
 	void SaveUnlock(string skin)
 	{
