@@ -13,7 +13,7 @@ public class TowerScript : MonoBehaviour {
 	float destroyOther;
 	float destroySelf;
 	float destroySelfTimer;
-	bool dObj;
+	bool dead;
 	public GameObject deadObject;
 	public GameObject aliveObject;
 	public bool playerSpotted;
@@ -23,14 +23,14 @@ public class TowerScript : MonoBehaviour {
 	void Start () {
 		playerSpotted = false;
 		destroyObject = 0f;
-		dObj = false;
+		dead = false;
 		aliveObject.SetActive(true);
 		deadObject.SetActive(false);
 	}
 	
 	void Update () 
 	{
-	   if(dObj == true)
+	   if(dead == true)
 	   {
 	     // Counts frames from the moment the tower dies.
 	     destroyObject++;
@@ -74,11 +74,11 @@ public class TowerScript : MonoBehaviour {
 	   {
 	      Debug.Log("Derp");
 		  hitPoints = hitPoints - other.transform.GetComponent<CannonBallScript>().power;
-		  if(hitPoints <= 0 && !dObj)
+		  if(hitPoints <= 0 && !dead)
 		  {
 		     // The payout for a tower is fixed at 100 score and 5 gold.
 		     GameObject player = GameObject.FindWithTag("Player");
-			 dObj = true;
+			 dead = true;
 			 player.GetComponent<PlayerController>().score += 100;
 			 player.GetComponent<PlayerController>().gold += 5;
 			 }
